@@ -117,8 +117,8 @@ namespace DIF
             }
         }
         /// <summary>
-        /// Flattens the full source path into one file name, so "c:\a\b.jpg" becomes "c-a-b.jpg",
-        /// keeping copies from different folders apart.
+        /// Flattens the full source path into one file name, so "c:\a\b.jpg" becomes "c-a-b.jpg"
+        /// and "/a/b.jpg" becomes "-a-b.jpg", keeping copies from different folders apart.
         /// </summary>
         public static string DuplicateImagesFolderFileName(string sourceFileName)
         {
@@ -129,6 +129,7 @@ namespace DIF
                 string suffix = string.Empty;
 
                 ID = ID.Replace("\\", "-");
+                ID = ID.Replace("/", "-");
                 ID = ID.Replace(":", string.Empty);
 
                 bool done = false;

@@ -692,7 +692,7 @@ namespace DIF
                             // Images
                             if (chkShowImages.Checked)
                             {
-                                Image objImage = Image.FromFile(isi.path + "\\" + isi.filename);
+                                Image objImage = Image.FromFile(Path.Combine(isi.path, isi.filename));
 
                                 // Resize image
                                 float ht = -1;
@@ -737,7 +737,7 @@ namespace DIF
                             // Show preview
                             if (!blnShowFirstImage)
                             {
-                                objImageSmall = Image.FromFile(isi.path + "\\" + isi.filename);
+                                objImageSmall = Image.FromFile(Path.Combine(isi.path, isi.filename));
                                 // The decoded image is drawn into a new Bitmap, and the loaded
                                 // Image is disposed at once. An Image from Image.FromFile keeps
                                 // its file locked until it is disposed, and the preview must not
@@ -746,12 +746,13 @@ namespace DIF
                                 objImageSmall.Dispose();
                                 GC.Collect();
                                 picPreview.Image = objBmpImageSmallPreview;
-                                picPreviewFilename = isi.path + "\\" + isi.filename;
+                                picPreviewFilename = Path.Combine(isi.path, isi.filename);
                                 blnShowFirstImage = true;
                             }
 
                             // Marks are stored in the cell as the strings "true" and "false".
-                            // Every reader compares ToString() to "true", so a null cell counts as
+                            // Every reader compares ToString() to "true" in any case, since Mono's
+                            // check box cell also writes True or False there; a null cell counts as
                             // unmarked.
                             gridViewImages.Rows[q].Cells[0].Value = isi.marked ? "true" : "false";
                             gridViewImages.Rows[q].Cells[2].Value = isi.path;
@@ -827,7 +828,7 @@ namespace DIF
                 }
                 else
                 {
-                    if (gridViewImages.Rows[r].Cells[0].Value.ToString() != "true")
+                    if (gridViewImages.Rows[r].Cells[0].Value.ToString().ToLower() != "true")
                     {
                         m = "true";
                     }
@@ -879,7 +880,7 @@ namespace DIF
                 {
                     if (gridViewImages.Rows[r].Cells[0].Value != null)
                     {
-                        if (gridViewImages.Rows[r].Cells[0].Value.ToString() == "true")
+                        if (gridViewImages.Rows[r].Cells[0].Value.ToString().ToLower() == "true")
                         {
                             selectedRows++;
                         }
@@ -1144,7 +1145,7 @@ namespace DIF
                 {
                     if (gridViewImages.Rows[r].Cells[0].Value != null)
                     {
-                        if (gridViewImages.Rows[r].Cells[0].Value.ToString() == "true")
+                        if (gridViewImages.Rows[r].Cells[0].Value.ToString().ToLower() == "true")
                         {
                             p = gridViewImages.Rows[r].Cells[2].Value.ToString();
                             f = gridViewImages.Rows[r].Cells[3].Value.ToString();
@@ -1157,14 +1158,14 @@ namespace DIF
                             // files to compare. The loop stops at the second one.
                             if (filename1 == String.Empty)
                             {
-                                filename1 = p + "\\" + f;
+                                filename1 = Path.Combine(p, f);
                                 info1="size:"+info+" h: "+h+" w:"+w+" created:"+d+" modified:"+linfo1;
                             }
                             else
                             {
                                 if (filename2 == String.Empty)
                                 {
-                                    filename2 = p + "\\" + f;
+                                    filename2 = Path.Combine(p, f);
                                     info2 = "size:" + info + " h:" + h + " w:" + w + " created:" + d + " modified:" + linfo1;
                                     break;
                                 }

@@ -35,6 +35,7 @@ namespace DIF
       this.lblFoundFoldersSearched = new System.Windows.Forms.Label();
       this.lblFoundFiles = new System.Windows.Forms.Label();
       this.btnCancelProcessing = new System.Windows.Forms.Button();
+      this.btnSaveAndExit = new System.Windows.Forms.Button();
       this.lblTimeElapsed = new System.Windows.Forms.Label();
       this.lblTimeRemaining = new System.Windows.Forms.Label();
       this.lblStep1 = new System.Windows.Forms.Label();
@@ -95,6 +96,16 @@ namespace DIF
       this.btnCancelProcessing.Text = "Cancel Processing";
       this.btnCancelProcessing.UseVisualStyleBackColor = true;
       this.btnCancelProcessing.Click += new System.EventHandler(this.btnCancelProcessing_Click);
+      // 
+      // btnSaveAndExit
+      // 
+      this.btnSaveAndExit.Location = new System.Drawing.Point(396, 12);
+      this.btnSaveAndExit.Name = "btnSaveAndExit";
+      this.btnSaveAndExit.Size = new System.Drawing.Size(96, 23);
+      this.btnSaveAndExit.TabIndex = 3;
+      this.btnSaveAndExit.Text = "Save && Exit";
+      this.btnSaveAndExit.UseVisualStyleBackColor = true;
+      this.btnSaveAndExit.Click += new System.EventHandler(this.btnSaveAndExit_Click);
       // 
       // lblTimeElapsed
       // 
@@ -204,6 +215,7 @@ namespace DIF
       this.Controls.Add(this.lblStep3);
       this.Controls.Add(this.lblStatus);
       this.Controls.Add(this.btnCancelProcessing);
+      this.Controls.Add(this.btnSaveAndExit);
       this.Controls.Add(this.lblStep4);
       this.Controls.Add(this.lblTimeElapsed);
       this.Controls.Add(this.pbFindImageFiles);
@@ -231,6 +243,7 @@ namespace DIF
     public System.Windows.Forms.Label lblFoundFoldersSearched;
     public System.Windows.Forms.Label lblFoundFiles;
     public System.Windows.Forms.Button btnCancelProcessing;
+    public System.Windows.Forms.Button btnSaveAndExit;
     public System.Windows.Forms.Label lblTimeElapsed;
     public System.Windows.Forms.Label lblTimeRemaining;
     private System.Windows.Forms.Label lblStep1;

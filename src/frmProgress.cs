@@ -174,7 +174,7 @@ namespace DIF
     /// Resumes processing at whatever stage is current, so a saved session continues where it
     /// stopped; an unknown stage starts again from folder discovery.
     /// </summary>
-    private void frmProgress_Shown(object sender, EventArgs e)
+    public void frmProgress_Shown(object sender, EventArgs e)
     {
       switch (Processing.Stage)
       {
