@@ -87,19 +87,23 @@ namespace DIF.Tests
                 timer.Tick += delegate
                 {
                     // The newest dialog first; one whose handler is still running is left alone.
+                    // Mono fires no tick while one runs, so the handler runs after it returns.
                     Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !busy.Contains(f));
                     if (modal == null) return;
                     busy.Add(modal);
-                    Seen.Add(modal.Text);
-                    try
+                    modal.BeginInvoke(new MethodInvoker(delegate
                     {
-                        if (!answer(modal) && !Click(modal, "Yes") && !Click(modal, "OK") && !Click(modal, "Not Now"))
-                            modal.Close();
-                    }
-                    finally
-                    {
-                        busy.Remove(modal);
-                    }
+                        Seen.Add(modal.Text);
+                        try
+                        {
+                            if (!answer(modal) && !Click(modal, "Yes") && !Click(modal, "OK") && !Click(modal, "Not Now"))
+                                modal.Close();
+                        }
+                        finally
+                        {
+                            busy.Remove(modal);
+                        }
+                    }));
                 };
             }
             timer.Start();
