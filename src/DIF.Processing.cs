@@ -75,11 +75,16 @@ namespace DIF
         /// </summary>
         public static void Stop(frmProgress objFrmProgress, frmMain objFrmMain)
         {
+            bool exit = Global.IsSuspendProcessing;
             Global.IsProcessing = false;
             Global.IsCancelProcessing = false;
             Global.IsSuspendProcessing = false;
             objFrmProgress.timerShowTimeElapsed.Enabled = false;
             objFrmProgress.Hide();
+            // A search suspended by Save & Exit or File > Exit has saved its state; the program
+            // ends once the stage has stopped, outside the stage's DoEvents.
+            if (exit)
+                Application.Exit();
         }
 
         /// <summary>

@@ -247,7 +247,8 @@ namespace DIF
                     // the state is written.
                     objFrmProgress.lblStatus.Text = "Saving current state";
                     IOCurrentState.Save();
-                    System.Windows.Forms.Application.Exit();
+                    // The running stage stops on this flag, and Processing.Stop ends the program.
+                    Global.IsSuspendProcessing = true;
                 }
             }
             else

@@ -165,9 +165,10 @@ namespace DIF
       if (MessageBox.Show("Save data processed so far and resume when program is started again?", "Save & Exit", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
       timerShowTimeElapsed.Enabled = false;
       // The current state is saved without deleting anything, so frmProgress_Shown can resume from
-      // the saved stage on the next start.
+      // the saved stage on the next start. The running stage stops on the suspend flag, and
+      // Processing.Stop then ends the program.
       IOCurrentState.Save();
-      Application.Exit();
+      Global.IsSuspendProcessing = true;
     }
 
     /// <summary>

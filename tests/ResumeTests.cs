@@ -44,7 +44,7 @@ namespace DIF.Tests
         private void NextStartResumes()
         {
             StringAssert.Contains("#processingstage#\nBuildSignatures\n", SavedState());
-            Main.Dispose();
+            Assert.IsTrue(Main.IsDisposed, "the program has ended");
             ResetStatics();
             CopyOfA("e.png");
             Main = new frmMain();
