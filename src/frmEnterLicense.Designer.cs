@@ -45,9 +45,9 @@ namespace DIF
             // 
             // txtLicense
             // 
-            this.txtLicense.Location = new System.Drawing.Point(105, 12);
+            this.txtLicense.Location = new System.Drawing.Point(120, 12);
             this.txtLicense.Name = "txtLicense";
-            this.txtLicense.Size = new System.Drawing.Size(211, 20);
+            this.txtLicense.Size = new System.Drawing.Size(196, 20);
             this.txtLicense.TabIndex = 1;
             // 
             // btnOK
