@@ -18,6 +18,7 @@ namespace DIF.Tests
     [RequiresSTA]
     public abstract class Harness
     {
+        private string root;
         protected string DataPath;
         protected string Pics;
         protected frmMain Main;
@@ -30,7 +31,7 @@ namespace DIF.Tests
         [SetUp]
         public void ResetProgram()
         {
-            string root = Path.Combine(Path.GetTempPath(), "dif-" + Guid.NewGuid().ToString("N"));
+            root = Path.Combine(Path.GetTempPath(), "dif-" + Guid.NewGuid().ToString("N"));
             DataPath = Path.Combine(root, "data");
             Pics = Path.Combine(root, "pics");
             Directory.CreateDirectory(DataPath);
@@ -72,6 +73,7 @@ namespace DIF.Tests
             timer.Stop();
             if (Main != null) Main.Dispose();
             Main = null;
+            Directory.Delete(root, true);
         }
 
         /// <summary>
