@@ -54,7 +54,7 @@ namespace DIF
         /// <summary>
         /// Resets state and rebuilds the dialog for the current ActionMode, ItemMode and lstPaths.
         /// It must be called after those fields are set and before the form is shown, because the
-        /// form is hidden rather than closed and is reused.
+        /// form is reused: Close ends its ShowDialog without disposing it.
         /// </summary>
         public void InitForm()
         {
@@ -194,7 +194,7 @@ namespace DIF
         {
             if (!WhileProcessing)
             {
-                this.Hide();
+                this.Close();
             }
         }
 
@@ -372,7 +372,7 @@ namespace DIF
                     }
                 }
 
-                // From here on, Cancel and Escape no longer hide the form; only
+                // From here on, Cancel and Escape no longer close the form; only
                 // btnCancelProcessing can stop the run. WhileProcessing must be cleared on every
                 // exit path below, which both the normal end and the catch block do.
                 WhileProcessing = true;
@@ -580,13 +580,13 @@ namespace DIF
                 objFrmMain.UpdateImageStatus();
 
                 WhileProcessing = false;
-                this.Hide();
+                this.Close();
             }
             catch (Exception ex)
             {
                 ShowError.Show("btnOK_Click", ex.Message);
                 WhileProcessing = false;
-                this.Hide();
+                this.Close();
             }
         }
 
@@ -788,7 +788,7 @@ namespace DIF
             {
                 if (!WhileProcessing)
                 {
-                    this.Hide();
+                    this.Close();
                 }
             }
         }

@@ -751,11 +751,10 @@ namespace DIF
                                 blnShowFirstImage = true;
                             }
 
-                            // Marks are stored in the cell as the strings "true" and "false".
-                            // Every reader compares ToString() to "true" in any case, since Mono's
-                            // check box cell also writes True or False there; a null cell counts as
-                            // unmarked.
-                            gridViewImages.Rows[q].Cells[0].Value = isi.marked ? "true" : "false";
+                            // Marks are stored in the cell as a bool, the value Mono's check box
+                            // cell draws a tick for and writes itself. Every reader compares
+                            // ToString() to "true" in any case; a null cell counts as unmarked.
+                            gridViewImages.Rows[q].Cells[0].Value = isi.marked;
                             gridViewImages.Rows[q].Cells[2].Value = isi.path;
                             gridViewImages.Rows[q].Cells[3].Value = isi.filename;
                             gridViewImages.Rows[q].Cells[4].Value = isi.size;
@@ -834,7 +833,7 @@ namespace DIF
                         m = "true";
                     }
                 }
-                gridViewImages.Rows[r].Cells[0].Value = m;
+                gridViewImages.Rows[r].Cells[0].Value = (m == "true");
                 // Hidden columns 15 and 14 hold the group id and the image id. Both must parse as
                 // int, or the catch shows an error and the signature is left unchanged.
                 int rg = int.Parse(gridViewImages.Rows[r].Cells[15].Value.ToString());
@@ -1035,7 +1034,7 @@ namespace DIF
                 WhilePopulatingGroupImages = true;
                 for (int ix = 0; ix < gridViewImages.Rows.Count; ix++)
                 {
-                    gridViewImages.Rows[ix].Cells[0].Value = marked ? "true" : "false";
+                    gridViewImages.Rows[ix].Cells[0].Value = marked;
                 }
                 UpdateImageStatus();
                 WhilePopulatingGroupImages = false;
@@ -1068,6 +1067,23 @@ namespace DIF
             catch (Exception e2)
             {
                 ShowError.Show("frmMain_KeyDown", e2.Message);
+            }
+        }
+        #endregion
+
+        #region OnEnabledChanged
+        /// <summary>
+        /// Mono disables this form while a modal dialog runs and enables it again when the dialog
+        /// ends. With no window manager to activate the form again, no control of it would have the
+        /// focus and keys would reach nothing. Once the base has enabled the controls again,
+        /// focusing the form gives the focus back to its active control.
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled)
+            {
+                Focus();
             }
         }
         #endregion

@@ -87,6 +87,8 @@ namespace DIF.Tests
 
             Get<CheckBox>(Main, "chkSelectThisGroupAll").Checked = true;
             Assert.AreEqual("3 images (3 selected)", Get<Label>(Main, "lblGroupStatus").Text);
+            // Mono's check box cell draws a tick only for a bool.
+            Assert.IsTrue(Images.Rows.Cast<DataGridViewRow>().All(r => true.Equals(r.Cells[0].Value)));
             Assert.IsTrue(GroupOf("a.png").ImageSignatures.All(s => s.marked));
         }
 
@@ -97,8 +99,14 @@ namespace DIF.Tests
             SelectGroupWith("a.png");
             Button compare = Get<Button>(Main, "btnCompareTwoImages");
             ClickImage("a.png", 0);
+            Assert.AreEqual(true, Images.Rows[RowOf("a.png")].Cells[0].Value);
             Assert.IsFalse(compare.Enabled);
+            SelectGroupWith("c.png");
+            SelectGroupWith("a.png");
+            Assert.AreEqual(true, Images.Rows[RowOf("a.png")].Cells[0].Value);
+            Assert.AreEqual(false, Images.Rows[RowOf("b.png")].Cells[0].Value);
             ClickImage("d.png", 0);
+            Assert.AreEqual("3 images (2 selected)", Get<Label>(Main, "lblGroupStatus").Text);
             Assert.IsTrue(compare.Enabled);
             Image left = null, right = null;
             string info = null;
@@ -153,6 +161,7 @@ namespace DIF.Tests
             SelectGroupWith("a.png");
             ActWith("optThis", f => Get<RadioButton>(f, "optMoveToDuplicateImages").Checked = true);
             ClickImage("b.png", 11);
+            AssertMainWindowAnswers();
             string flattened = (Pics + "/b.png").Replace("/", "-");
             Assert.IsTrue(File.Exists(Path.Combine(DataPath, "DuplicateImages", flattened)));
             Assert.IsFalse(File.Exists(Path.Combine(Pics, "b.png")));
@@ -176,6 +185,7 @@ namespace DIF.Tests
             Assert.AreEqual(new[] { "Unlicensed Version", "Move image", "Folder name missing", "Move image", "Create folder?" }, Seen);
             Assert.IsTrue(File.Exists(Path.Combine(target, "b.png")));
             Assert.IsFalse(File.Exists(Path.Combine(Pics, "b.png")));
+            AssertMainWindowAnswers();
         }
 
         [Test]
@@ -226,6 +236,7 @@ namespace DIF.Tests
             Call(Main, "gridViewImages_KeyDown", Images, new KeyEventArgs(Keys.I));
             Images.CurrentCell = Images.Rows[RowOf("d.png")].Cells[2];
             Call(Main, "gridViewImages_KeyDown", Images, new KeyEventArgs(Keys.Delete));
+            AssertMainWindowAnswers();
             Assert.AreEqual(new[] { "a.png" }, Names(GroupOf("a.png")));
             Assert.IsTrue(File.Exists(Path.Combine(Pics, "b.png")));
             Assert.IsFalse(File.Exists(Path.Combine(Pics, "sub", "d.png")));

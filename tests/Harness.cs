@@ -142,6 +142,19 @@ namespace DIF.Tests
             }
         }
 
+        /// <summary>
+        /// The main window takes clicks and keys: Mono has it enabled at the X level (the forms'
+        /// Enabled property does not tell) and one of its controls has the keyboard focus.
+        /// </summary>
+        protected void AssertMainWindowAnswers()
+        {
+            Type xplatUI = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            Assert.IsTrue((bool)xplatUI.GetMethod("IsEnabled", flags).Invoke(null, new object[] { Main.Handle }), "the main window is disabled");
+            Control focused = Control.FromHandle((IntPtr)xplatUI.GetMethod("GetFocus", flags).Invoke(null, null));
+            Assert.IsTrue(focused != null && focused.FindForm() == Main, "no control of the main window has the focus");
+        }
+
         protected static void Pump(Func<bool> done)
         {
             DateTime until = DateTime.Now.AddSeconds(30);

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -16,6 +17,23 @@ namespace DIF.Tests
             Assert.IsTrue(Main.panelFirst.Visible);
             Assert.IsFalse(Main.splitContainer1.Visible);
             StringAssert.EndsWith("(unlicensed)", Main.Text);
+            AssertWhollyInside(Main.panelFirst, Main.RectangleToScreen(Main.ClientRectangle));
+        }
+
+        /// <summary>
+        /// Start Processing and every option are shown whole: fonts.conf gives the forms' font
+        /// its designed width.
+        /// </summary>
+        private static void AssertWhollyInside(Control parent, Rectangle window)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                // Panels and group boxes may reach past the window with nothing in that part.
+                if (c.Controls.Count > 0 && !(c is DataGridView))
+                    AssertWhollyInside(c, window);
+                else if (c.Visible)
+                    Assert.IsTrue(window.Contains(c.RectangleToScreen(c.ClientRectangle)), c.Name + " is cut off");
+            }
         }
 
         [Test]
