@@ -252,13 +252,13 @@ namespace DIF
                 }
             }
 
-            // When no tail part fit, the last part is cut to keep its rightmost characters; the
-            // start index can be negative if the head already fills the limit.
+            // When no tail part was taken, the last part is cut to keep its rightmost characters,
+            // or kept whole when it fits beside the head.
             if (partEnd == "")
             {
                 partEnd = parts[parts.Length - 1];
                 // the last part is too big: take from the tail, allowing for a first piece
-                partEnd = partEnd.Substring(partEnd.Length + ellipsisLength + partBegin.Length - maxLength, maxLength - ellipsisLength - partBegin.Length);
+                partEnd = partEnd.Substring(Math.Max(0, partEnd.Length + ellipsisLength + partBegin.Length - maxLength));
                 // take from the tail end
             }
             // join the results

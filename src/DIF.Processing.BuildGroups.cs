@@ -141,20 +141,17 @@ namespace DIF
                             objGroup.ImageSignatures.Add(objImageSignatureClone);
                             
                             // A group holds at most 20 entries, counting the anchor. When it is
-                            // full it is closed, and the current image becomes the anchor for the
-                            // next group.
+                            // full it is closed, and the next image becomes the anchor for the
+                            // next group, as on the first time through, since the current one is
+                            // in the closed group.
                             if (objGroup.ImageSignatures.Count >= 20) {
                                 if (objGroup != null) {
                                     Global.Groups.Add(objGroup);
                                     objGroup = null;
                                 }
 
-                                // set anchor to equal current row
-                                anchorImageSignature = objImageSignature;
-                                anchorId = objImageSignature.id;
-                                anchorSignature = objImageSignature.signature;
-                                anchorFilename = objImageSignature.filename.ToLower();
-                                anchorFileSize = objImageSignature.size;
+                                // set anchor to the next row
+                                anchorSignature = string.Empty;
 
                                 // designate that we need to make a group on the next match
                                 makeGroup = true;

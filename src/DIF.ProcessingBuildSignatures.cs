@@ -81,23 +81,26 @@ namespace DIF
                 Global.lstFoundFiles.RemoveAt(0);
 
                 FileInfo fi;
-                System.Drawing.Image img;
-                Bitmap bmp;
+                System.Drawing.Image img = null;
+                Bitmap bmp = null;
 
                 try
                 {
                     if (Global.IsSuspendProcessing || Global.IsCancelProcessing)
                     {
+                        // The file goes back to the queue, so a resumed run still analyzes it.
+                        Global.lstFoundFiles.Insert(0, filename);
                         break;
                     }
                     fi = new FileInfo(filename);
-                    // Image.FromFile keeps the file locked until it is disposed; an exception here
-                    // skips the rest, including the Dispose calls.
+                    // Image.FromFile keeps the file locked until it is disposed; after an exception
+                    // here the catch disposes what was made.
                     img = System.Drawing.Image.FromFile(filename);
                     bmp = new Bitmap(img);
 
                     IsBW = false;
-                    if (bmp.PixelFormat == PixelFormat.Format1bppIndexed)
+                    // The copy in bmp is always 32-bit, so the loaded image tells a one-bit file.
+                    if (img.PixelFormat == PixelFormat.Format1bppIndexed)
                         IsBW = true;
                     if (Ignore.IgnoreBW == true && IsBW == true)
                     {
@@ -182,6 +185,8 @@ namespace DIF
                 catch
                 {
                     // Just skip...
+                    if (img != null) img.Dispose();
+                    if (bmp != null) bmp.Dispose();
                 }
             }
 
@@ -219,7 +224,8 @@ namespace DIF
                 ImageBlue = 0;
                 ImageGreen = 0;
 
-                // The earlier full-size bitmap passed in is not disposed here when it is replaced.
+                // The earlier full-size bitmap passed in is disposed before it is replaced.
+                bmp.Dispose();
                 bmp = new Bitmap(img, new Size(15, 15));
 
                 signaturearrayindex = 0;

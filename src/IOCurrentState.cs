@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace DIF
@@ -24,52 +25,54 @@ namespace DIF
             {
                 try
                 {
-                    TextWriter write = new StreamWriter(filename);
-                    write.WriteLine("#totaldatarows#");
-                    // The row count covers every list; a null signature list counts as zero.
-                    // Example: 3 folders to search, 5 searched, 10 files and 10 signatures give
-                    // 28.
-                    write.WriteLine((Global.lstFoundFoldersToSearch.Count + Global.lstFoundFoldersSearched.Count + Global.lstFoundFiles.Count + (Global.ImageSignatures == null ? 0 : Global.ImageSignatures.Count)).ToString());
-                    write.WriteLine(string.Empty);
-                    write.WriteLine("#processingstage#");
-                    // The stage is written as its enum member name, and Read matches that name
-                    // case-insensitively. Renaming a stage member therefore makes older state
-                    // files read back as NotSet.
-                    write.WriteLine(Processing.Stage.ToString());
-                    write.WriteLine(string.Empty);
-                    write.WriteLine("#foundfolderstosearch#");
-                    foreach (string line in Global.lstFoundFoldersToSearch)
+                    using (TextWriter write = new StreamWriter(filename))
                     {
-                        write.WriteLine(line);
-                    }
-                    write.WriteLine(string.Empty);
-                    write.WriteLine("#foundfolderssearched#");
-                    foreach (string line in Global.lstFoundFoldersSearched)
-                    {
-                        write.WriteLine(line);
-                    }
-                    write.WriteLine(string.Empty);
-                    write.WriteLine("#foundfiles#");
-                    foreach (string line in Global.lstFoundFiles)
-                    {
-                        write.WriteLine(line);
-                    }
-                    write.WriteLine(string.Empty);
-                    write.WriteLine("#imagesignaturesidmaximum#");
-                    write.WriteLine(Global.ImageSignaturesIdMaximum.ToString());
-                    write.WriteLine(string.Empty);
-                    // The signatures section comes last, with one line per signature from
-                    // ImageSignature.ToOutputString.
-                    write.WriteLine("#imagesignatures#");
-                    if (Global.ImageSignatures != null)
-                    {
-                        foreach (ImageSignature imageSignature in Global.ImageSignatures)
+                        write.WriteLine("#totaldatarows#");
+                        // The row count covers every list; a null signature list counts as zero.
+                        // Example: 3 folders to search, 5 searched, 10 files and 10 signatures give
+                        // 28.
+                        write.WriteLine((Global.lstFoundFoldersToSearch.Count + Global.lstFoundFoldersSearched.Count + Global.lstFoundFiles.Count + (Global.ImageSignatures == null ? 0 : Global.ImageSignatures.Count)).ToString());
+                        write.WriteLine(string.Empty);
+                        write.WriteLine("#processingstage#");
+                        // The stage is written as its enum member name, and Read matches that name
+                        // case-insensitively. Renaming a stage member therefore makes older state
+                        // files read back as NotSet.
+                        write.WriteLine(Processing.Stage.ToString());
+                        write.WriteLine(string.Empty);
+                        write.WriteLine("#foundfolderstosearch#");
+                        foreach (string line in Global.lstFoundFoldersToSearch)
                         {
-                            write.WriteLine(imageSignature.ToOutputString());
+                            write.WriteLine(line);
                         }
+                        write.WriteLine(string.Empty);
+                        write.WriteLine("#foundfolderssearched#");
+                        foreach (string line in Global.lstFoundFoldersSearched)
+                        {
+                            write.WriteLine(line);
+                        }
+                        write.WriteLine(string.Empty);
+                        write.WriteLine("#foundfiles#");
+                        foreach (string line in Global.lstFoundFiles)
+                        {
+                            write.WriteLine(line);
+                        }
+                        write.WriteLine(string.Empty);
+                        write.WriteLine("#imagesignaturesidmaximum#");
+                        write.WriteLine(Global.ImageSignaturesIdMaximum.ToString());
+                        write.WriteLine(string.Empty);
+                        // The signatures section comes last, with one line per signature from
+                        // ImageSignature.ToOutputString.
+                        write.WriteLine("#imagesignatures#");
+                        if (Global.ImageSignatures != null)
+                        {
+                            foreach (ImageSignature imageSignature in Global.ImageSignatures)
+                            {
+                                write.WriteLine(imageSignature.ToOutputString());
+                            }
+                        }
+                        write.WriteLine(string.Empty);
+                        write.Close();
                     }
-                    write.WriteLine(string.Empty);
-                    write.Close();
                     
                 }
                 catch (Exception ex)
@@ -83,6 +86,7 @@ namespace DIF
 
             public static void Read()
             {
+                TextReader read = null;
                 try
                 {
                     // With no state file there is nothing to resume, and the globals are left as
@@ -97,9 +101,11 @@ namespace DIF
                     Global.lstFoundFoldersToSearch.Clear();
                     Global.lstFoundFoldersSearched.Clear();
                     Global.lstFoundFiles.Clear();
+                    // Save allows a null signature list, so one is made here to read into.
+                    if (Global.ImageSignatures == null) Global.ImageSignatures = new List<ImageSignature>();
                     Global.ImageSignatures.Clear();
                     int totalDataRows = 0;
-                    TextReader read = new StreamReader(filename);
+                    read = new StreamReader(filename);
                     string line = read.ReadLine();
                     while (line != null)
                     {
@@ -211,6 +217,10 @@ namespace DIF
                 catch (Exception ex)
                 {
                     ShowError.Show("IOCurrentState.Read", ex.Message);
+                }
+                finally
+                {
+                    if (read != null) read.Close();
                 }
             }
 

@@ -23,25 +23,27 @@ namespace DIF
     {
       try
       {
-        var txtFile = new StreamWriter(filename);
-        txtFile.WriteLine("#totalgroups#");
-        txtFile.WriteLine(Global.Groups == null ? "0" : Global.Groups.Count.ToString());
-        txtFile.WriteLine(string.Empty);
-        txtFile.WriteLine("#groups#");
-        if (Global.Groups != null)
+        using (var txtFile = new StreamWriter(filename))
         {
-          foreach (ImageGroup g in Global.Groups)
+          txtFile.WriteLine("#totalgroups#");
+          txtFile.WriteLine(Global.Groups == null ? "0" : Global.Groups.Count.ToString());
+          txtFile.WriteLine(string.Empty);
+          txtFile.WriteLine("#groups#");
+          if (Global.Groups != null)
           {
-            txtFile.WriteLine(g.ToOutputString());
-            txtFile.WriteLine(g.ImageSignatures.Count.ToString());
-            foreach (ImageSignature sig in g.ImageSignatures)
+            foreach (ImageGroup g in Global.Groups)
             {
-              txtFile.WriteLine(sig.ToOutputString());
+              txtFile.WriteLine(g.ToOutputString());
+              txtFile.WriteLine(g.ImageSignatures.Count.ToString());
+              foreach (ImageSignature sig in g.ImageSignatures)
+              {
+                txtFile.WriteLine(sig.ToOutputString());
+              }
+              txtFile.WriteLine(string.Empty);
             }
-            txtFile.WriteLine(string.Empty);
           }
+          txtFile.Close();
         }
-        txtFile.Close();
       }
       catch (Exception ex)
       {
@@ -51,6 +53,7 @@ namespace DIF
 
     public static void Read()
     {
+      StreamReader txtFile = null;
       try
       {
         if (!File.Exists(filename)) return;
@@ -59,7 +62,7 @@ namespace DIF
         Global.Groups.Clear();
         int intSection = 0;
         int intTotalRecords = 0;
-        var txtFile = new StreamReader(filename);
+        txtFile = new StreamReader(filename);
         string strLine = txtFile.ReadLine();
         while (strLine != null)
         {
@@ -123,6 +126,10 @@ namespace DIF
       catch (Exception ex)
       {
         ShowError.Show("IOGroups.Read", ex.Message);
+      }
+      finally
+      {
+        if (txtFile != null) txtFile.Close();
       }
     }
 

@@ -34,29 +34,31 @@ namespace DIF
         {
             try
             {
-                TextWriter write = new StreamWriter(filename);
-                WriteSection(write, "processfolders", Global.ProcessFolders);
-                WriteSection(write, "showimages", Global.ShowImages);
-                WriteSection(write, "processbmp", Global.ProcessBMP);
-                WriteSection(write, "processgif", Global.ProcessGIF);
-                WriteSection(write, "processico", Global.ProcessICO);
-                WriteSection(write, "processjpeg", Global.ProcessJPEG);
-                WriteSection(write, "processpng", Global.ProcessPNG);
-                WriteSection(write, "processtiff", Global.ProcessTIFF);
-                WriteSection(write, "processwmf", Global.ProcessWMF);
-                WriteSection(write, "imagegroupingpercentage", new List<string> { Global.ImageGroupingPercentage.ToString() });
-                WriteSection(write, "imagegroupingfilenamemustmatch", Global.ImageGroupingFilenameMustMatch);
-                WriteSection(write, "imagegroupingfilesizemustmatch", Global.ImageGroupingFileSizeMustMatch);
-                WriteSection(write, "ignoretemp", Ignore.IgnoreTemp);
-                WriteSection(write, "ignoretmp", Ignore.IgnoreTmp);
-                WriteSection(write, "ignorewindows", Ignore.IgnoreWindows);
-                WriteSection(write, "ignoreprogramfiles", Ignore.IgnoreProgramFiles);
-                WriteSection(write, "ignorebw", Ignore.IgnoreBW);
-                WriteSection(write, "ignoregray", Ignore.IgnoreGray);
-                WriteSection(write, "ignorehidden", Ignore.IgnoreHidden);
-                WriteSection(write, "ignoresystem", Ignore.IgnoreSystem);
-                WriteSection(write, "ignorefolders", Ignore.lstIgnoreFolders);
-                write.Close();
+                using (TextWriter write = new StreamWriter(filename))
+                {
+                    WriteSection(write, "processfolders", Global.ProcessFolders);
+                    WriteSection(write, "showimages", Global.ShowImages);
+                    WriteSection(write, "processbmp", Global.ProcessBMP);
+                    WriteSection(write, "processgif", Global.ProcessGIF);
+                    WriteSection(write, "processico", Global.ProcessICO);
+                    WriteSection(write, "processjpeg", Global.ProcessJPEG);
+                    WriteSection(write, "processpng", Global.ProcessPNG);
+                    WriteSection(write, "processtiff", Global.ProcessTIFF);
+                    WriteSection(write, "processwmf", Global.ProcessWMF);
+                    WriteSection(write, "imagegroupingpercentage", new List<string> { Global.ImageGroupingPercentage.ToString() });
+                    WriteSection(write, "imagegroupingfilenamemustmatch", Global.ImageGroupingFilenameMustMatch);
+                    WriteSection(write, "imagegroupingfilesizemustmatch", Global.ImageGroupingFileSizeMustMatch);
+                    WriteSection(write, "ignoretemp", Ignore.IgnoreTemp);
+                    WriteSection(write, "ignoretmp", Ignore.IgnoreTmp);
+                    WriteSection(write, "ignorewindows", Ignore.IgnoreWindows);
+                    WriteSection(write, "ignoreprogramfiles", Ignore.IgnoreProgramFiles);
+                    WriteSection(write, "ignorebw", Ignore.IgnoreBW);
+                    WriteSection(write, "ignoregray", Ignore.IgnoreGray);
+                    WriteSection(write, "ignorehidden", Ignore.IgnoreHidden);
+                    WriteSection(write, "ignoresystem", Ignore.IgnoreSystem);
+                    WriteSection(write, "ignorefolders", Ignore.lstIgnoreFolders);
+                    write.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -85,13 +87,14 @@ namespace DIF
         /// </summary>
         public static void Read()
         {
+            TextReader read = null;
             try
             {
                 if (!File.Exists(filename)) return;
                 Global.ProcessFolders = new List<string>();
                 Ignore.lstIgnoreFolders = new List<string>();
                 string section = string.Empty;
-                TextReader read = new StreamReader(filename);
+                read = new StreamReader(filename);
                 string line = read.ReadLine();
                 while (line != null)
                 {
@@ -135,6 +138,10 @@ namespace DIF
             catch (Exception ex)
             {
                 ShowError.Show("IOOptions.Read", ex.Message);
+            }
+            finally
+            {
+                if (read != null) read.Close();
             }
         }
     }

@@ -97,19 +97,20 @@ namespace DIF
     static public void FindChildFolders(frmProgress objFrmProgress, frmMain objFrmMain)
     {
       Processing.Stage = Processing.ProcessingStage.FindChildFolders;
-      // Works as a queue: the first folder is taken off, searched, and its direct subfolders are
-      // appended, so the whole tree is covered breadth-first without recursion.
+      // Works as a queue: the first folder is searched, its direct subfolders are appended, and
+      // it is taken off, so the whole tree is covered breadth-first without recursion.
       while (Global.lstFoundFoldersToSearch.Count > 0 && !Global.IsSuspendProcessing && !Global.IsCancelProcessing)
       {
         // Only add folders if not already found
         if (!Global.lstFoundFoldersSearched.Contains(Global.lstFoundFoldersToSearch[0]))
         {
           string strDirectory = Global.lstFoundFoldersToSearch[0];
-          Global.lstFoundFoldersToSearch.RemoveAt(0);
-          // The folder is already removed from the queue before the skip check, so a skipped
-          // folder is never looked at again.
-          if (Processing.SpecialFolderToSkip(strDirectory)) continue;
-          Global.lstFoundFoldersSearched.Add(strDirectory);
+          // A skipped folder is removed from the queue and never looked at again.
+          if (Processing.SpecialFolderToSkip(strDirectory))
+          {
+            Global.lstFoundFoldersToSearch.RemoveAt(0);
+            continue;
+          }
           objFrmProgress.lblStatus.Text = IO.ShortenPath(strDirectory, 80);
           objFrmProgress.UpdateProcessingStatus(false);
           try
@@ -139,6 +140,11 @@ namespace DIF
               ShowError.Show("FindChildFolders", ex.Message);
             }
           }
+          // The folder leaves the queue only once its subfolders are all queued, so a search
+          // saved or stopped while it is read reads it again when resumed.
+          if (Global.IsSuspendProcessing || Global.IsCancelProcessing) break;
+          Global.lstFoundFoldersToSearch.RemoveAt(0);
+          Global.lstFoundFoldersSearched.Add(strDirectory);
         }
         else // If folder already added, then remove (this could happen if a normally shortened folder is now a really long folder name with the same name as one already added.
         {

@@ -18,11 +18,19 @@ namespace DIF.Tests
             MakeThreeCopies();
             for (int i = 3; i < 23; i++)
                 MakePng(Path.Combine(Pics, "other" + i + ".png"), i);
+            SearchAndStop(() => Processing.Stage == Processing.ProcessingStage.BuildSignatures && Global.ImageSignatures.Count == 3, stop);
+        }
+
+        /// <summary>
+        /// The stop action runs once, at the first status shown once the condition holds.
+        /// </summary>
+        private void SearchAndStop(Func<bool> when, Action stop)
+        {
             StartProgram();
             bool stopped = false;
             Main.objFrmProgress.lblStatus.TextChanged += delegate
             {
-                if (!stopped && Processing.Stage == Processing.ProcessingStage.BuildSignatures && Global.ImageSignatures.Count == 3)
+                if (!stopped && when())
                 {
                     stopped = true;
                     stop();
@@ -71,6 +79,21 @@ namespace DIF.Tests
             SearchAndStopWhileAnalyzing(() => Get<ToolStripMenuItem>(Main, "exitToolStripMenuItem").PerformClick());
             Assert.Contains("Question", Seen);
             NextStartResumes();
+        }
+
+        [Test]
+        public void SaveAndExitWhileAFolderIsReadReadsItAgainAtTheNextStart()
+        {
+            MakeThreeCopies();
+            CopyOfA(Path.Combine("sub", "deeper", "f.png"));
+            SearchAndStop(() => Processing.Stage == Processing.ProcessingStage.FindChildFolders && Main.objFrmProgress.lblStatus.Text.EndsWith("sub"),
+                () => Main.objFrmProgress.btnSaveAndExit.PerformClick());
+            Assert.IsTrue(Main.IsDisposed, "the program has ended");
+            ResetStatics();
+            Main = new frmMain();
+            Main.Show();
+            Pump(() => Main.splitContainer1.Visible);
+            Assert.AreEqual(new[] { "a.png", "b.png", "d.png", "f.png" }, Names(Global.Groups[0]));
         }
 
         [Test]

@@ -40,5 +40,13 @@ namespace DIF.Tests
             StringAssert.StartsWith(IO.DuplicateImagesFolder + "-pics-a-", second);
             StringAssert.EndsWith(".jpg", second);
         }
+
+        [Test]
+        public void ShortenPathKeepsAShortLastPartAfterAFirstPartTooLongToShow()
+        {
+            IO.InitVars(DataPath);
+            string sep = Path.DirectorySeparatorChar.ToString();
+            Assert.AreEqual(sep + "...x.png", IO.ShortenPath(sep + new string('l', 90) + sep + "x.png", 80));
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -92,6 +93,19 @@ namespace DIF.Tests
             Get<CheckBox>(Main, "chkIgnoreHidden").Checked = true;
             Search(Path.Combine(Pics, "skip"));
             Assert.AreEqual(new[] { "a.png", "b.png", "d.png", "g.png" }, Names(Global.Groups[0]));
+        }
+
+        [Test]
+        public void OneBitImagesAreLeftOutWhenBlackAndWhiteIsIgnoredAtZeroPercent()
+        {
+            MakeThreeCopies();
+            using (Bitmap bw = new Bitmap(60, 40, PixelFormat.Format1bppIndexed))
+                bw.Save(Path.Combine(Pics, "bw.png"), ImageFormat.Png);
+            StartProgram();
+            Get<ComboBox>(Main, "cboPercentage").Text = "0";
+            Get<CheckBox>(Main, "chkIgnoreBW").Checked = true;
+            Search();
+            Assert.AreEqual(new[] { "a.png", "b.png", "c.png", "d.png" }, Names(Global.Groups[0]));
         }
 
         [Test]
