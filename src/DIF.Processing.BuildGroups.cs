@@ -184,8 +184,8 @@ namespace DIF
                 }
             }
 
-            // make sure the last group is saved 
-            if (objGroup != null) {
+            // make sure the last group is saved, unless a cancel has already discarded the groups
+            if (objGroup != null && !Global.IsCancelProcessing) {
                 Global.Groups.Add(objGroup);
             }
             // Signatures are cleared even on cancel or suspend. Only Groups keeps the results.

@@ -15,6 +15,7 @@ namespace DIF
       objFrmError.Message = Message;
       objFrmError.InitForm();
       objFrmError.ShowDialog();
+      objFrmError.Dispose();
     }
   }
 }

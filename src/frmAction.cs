@@ -251,12 +251,16 @@ namespace DIF
                 if (optPath.Checked)
                 {
                     intCount = 0;
-                    // As in btnOK_Click, a single path is taken from the text box, so edits the
-                    // user made there are counted.
+                    // As in btnOK_Click, a single path is taken from the text box and several from
+                    // the grid, so edits and folders the user browsed to there are counted.
                     if (lstPaths.Count == 1)
                     {
                         lstPaths.Clear();
                         lstPaths.Add(txtPath.Text);
+                    }
+                    else if (lstPaths.Count > 1)
+                    {
+                        lstPaths = gridViewPaths.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value.ToString()).ToList();
                     }
 
                     foreach (string strPath in lstPaths)
@@ -314,7 +318,7 @@ namespace DIF
                     txtSpecificFolder.Text = txtSpecificFolder.Text.Trim();
                     if (txtSpecificFolder.Text.EndsWith("\\"))
                     {
-                        txtSpecificFolder.Text = txtSpecificFolder.Text.Substring(0, txtSpecificFolder.Text.Length);
+                        txtSpecificFolder.Text = txtSpecificFolder.Text.Substring(0, txtSpecificFolder.Text.Length - 1);
                     }
                     if (txtSpecificFolder.Text.Trim() == string.Empty)
                     {
@@ -492,13 +496,18 @@ namespace DIF
                 if (optPath.Checked)
                 {
                     // With a single path the user may have edited the text box, so its text
-                    // replaces the list entry. This runs again here even though
+                    // replaces the list entry; with several, the grid's paths replace the list, as
+                    // the user may have browsed to others there. This runs again here even though
                     // CountImagesAffected already did it, and it leaves lstPaths changed after the
                     // dialog closes.
                     if (lstPaths.Count == 1)
                     {
                         lstPaths.Clear();
                         lstPaths.Add(txtPath.Text);
+                    }
+                    else if (lstPaths.Count > 1)
+                    {
+                        lstPaths = gridViewPaths.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value.ToString()).ToList();
                     }
 
                     foreach (string pathTemp in lstPaths)
@@ -544,14 +553,13 @@ namespace DIF
                 }
 
                 // Removes groups left with no images, again from the end so RemoveAt does not
-                // shift unvisited indices. The group list is redrawn only when the selected group
-                // disappeared.
+                // shift unvisited indices. The group list is redrawn when any group disappeared,
+                // since an action on a path can empty groups other than the selected one.
                 for (int x = Global.Groups.Count - 1; x >= 0; x--)
                 {
                     if (Global.Groups[x].ImageSignatures.Count == 0)
                     {
-                        if (Global.Groups[x].id == SelectedGroupId)
-                            RedrawGroupsNeeded = true;
+                        RedrawGroupsNeeded = true;
 
                         Global.Groups.RemoveAt(x);
                     }
@@ -580,12 +588,14 @@ namespace DIF
                 objFrmMain.UpdateImageStatus();
 
                 WhileProcessing = false;
+                timer1.Enabled = false;
                 this.Close();
             }
             catch (Exception ex)
             {
                 ShowError.Show("btnOK_Click", ex.Message);
                 WhileProcessing = false;
+                timer1.Enabled = false;
                 this.Close();
             }
         }
@@ -625,15 +635,17 @@ namespace DIF
 
                         // Exactly one of the two move options is checked, so each image goes to
                         // exactly one destination.
+                        bool moved = false;
                         if (optMoveToDuplicateImages.Checked)
-                            IO.MoveToDuplicateImages(isig.path + "\\" + isig.filename);
+                            moved = IO.MoveToDuplicateImages(isig.path + "\\" + isig.filename);
                         if (optMoveToSelectedFolder.Checked)
-                            IO.MoveToSelectedFolder(isig.path, isig.filename, txtSpecificFolder.Text.Trim());
+                            moved = IO.MoveToSelectedFolder(isig.path, isig.filename, txtSpecificFolder.Text.Trim());
 
-                        // The signature is removed only after the move or delete returned without
-                        // throwing. If the file operation fails, the exception skips this line and
-                        // the image stays listed.
-                        Global.RemoveImageSignature(gid, imageid);
+                        // The signature is removed only after the move succeeded. Both moves
+                        // return false when they fail or find the name taken in the chosen folder,
+                        // and the image then stays listed.
+                        if (moved)
+                            Global.RemoveImageSignature(gid, imageid);
                         break;
                     case ActionType.Delete:
                         if (isig.groupid == SelectedGroupId)
@@ -650,6 +662,11 @@ namespace DIF
                 // another chosen path.
                 if (progressBar1.Value < progressBar1.Maximum)
                     progressBar1.Value += 1;
+                // The time left is estimated from the average time per image so far.
+                if (ItemsProcessed < TotalItems)
+                    ItemsProcessed++;
+                if (ItemsProcessed > 0)
+                    TicksPerItem = (DateTime.Now.Ticks - StartTick) / ItemsProcessed;
                 // Lets the progress display repaint and the Cancel button click through between
                 // images. Cancellation is only noticed through blnCancelled at these points.
                 Application.DoEvents();

@@ -31,6 +31,7 @@ namespace DIF
             Graphics g = this.CreateGraphics();
             x = g.DpiX;
             y = g.DpiY;
+            g.Dispose();
             Global.FontScaling = 1.0F;   // 100% (96 dpi)
             // Only exactly 120 and 144 dpi are mapped. Any other setting keeps a scale of 1.0.
             if (x == 120) Global.FontScaling = 1.25F;   // 125%
@@ -373,7 +374,7 @@ namespace DIF
                     objFrmAction.ItemMode = frmAction.ItemType.Group;
                     objFrmAction.lstPaths =  GetPathsForGroupInRow(e.RowIndex);
                     objFrmAction.SelectedGroupId = GetSelectedGroupId();
-                    objFrmAction.SelectedImageId = GetImageIdInRow(e.RowIndex);
+                    objFrmAction.SelectedImageId = GetSelectedImageId();
                     objFrmAction.InitForm();
                     objFrmAction.Recenter();
                     objFrmAction.ShowDialog();
@@ -388,7 +389,7 @@ namespace DIF
                     objFrmAction.ItemMode = frmAction.ItemType.Group;
                     objFrmAction.lstPaths = GetPathsForGroupInRow(e.RowIndex);
                     objFrmAction.SelectedGroupId = GetSelectedGroupId();
-                    objFrmAction.SelectedImageId = GetImageIdInRow(e.RowIndex); 
+                    objFrmAction.SelectedImageId = GetSelectedImageId();
                     objFrmAction.InitForm();
                     objFrmAction.Recenter();
                     objFrmAction.ShowDialog();
@@ -400,7 +401,7 @@ namespace DIF
                     objFrmAction.ItemMode = frmAction.ItemType.Group;
                     objFrmAction.lstPaths = GetPathsForGroupInRow(e.RowIndex);
                     objFrmAction.SelectedGroupId = GetSelectedGroupId();
-                    objFrmAction.SelectedImageId = GetImageIdInRow(e.RowIndex);
+                    objFrmAction.SelectedImageId = GetSelectedImageId();
                     objFrmAction.InitForm();
                     objFrmAction.Recenter();
                     objFrmAction.ShowDialog();
@@ -690,65 +691,74 @@ namespace DIF
                             if (isi.marked)
                                 cntMarked++;
 
-                            // Images
-                            if (chkShowImages.Checked)
+                            // A file that cannot be loaded is reported, and its row and the
+                            // rest of the group are still listed.
+                            try
                             {
-                                Image objImage = Image.FromFile(Path.Combine(isi.path, isi.filename));
-
-                                // Resize image
-                                float ht = -1;
-                                float wd = -1;
-
-                                // Images of 64x64 or less keep their size. Larger ones fit inside
-                                // a 64-pixel box with the aspect kept. Example: 200x100 gives wd
-                                // 64 and ht 64*100/200 = 32. A 40x30 image stays 40x30.
-                                if ((objImage.Height <= 64) && (objImage.Width <= 64))  // Small image, dont enlarge
+                                // Images
+                                if (chkShowImages.Checked)
                                 {
-                                    ht = objImage.Height;
-                                    wd = objImage.Width;
+                                    Image objImage = Image.FromFile(Path.Combine(isi.path, isi.filename));
+
+                                    // Resize image
+                                    float ht = -1;
+                                    float wd = -1;
+
+                                    // Images of 64x64 or less keep their size. Larger ones fit inside
+                                    // a 64-pixel box with the aspect kept. Example: 200x100 gives wd
+                                    // 64 and ht 64*100/200 = 32. A 40x30 image stays 40x30.
+                                    if ((objImage.Height <= 64) && (objImage.Width <= 64))  // Small image, dont enlarge
+                                    {
+                                        ht = objImage.Height;
+                                        wd = objImage.Width;
+                                    }
+                                    else  // Larger image, shrink proportionately
+                                    {
+                                        wd = 64;
+                                        ht = 64;
+                                        // A square image takes the else branch and stays 64x64.
+                                        if (objImage.Height < objImage.Width)
+                                        {
+                                            // Guards against division by zero for an image that
+                                            // reports a zero dimension.
+                                            if (objImage.Width != 0)
+                                                ht = 64 * ((float)objImage.Height / (float)objImage.Width);
+                                        }
+                                        else
+                                        {
+                                            if (objImage.Height != 0)
+                                                wd = 64 * ((float)objImage.Width / (float)objImage.Height);
+                                        }
+                                    }
+
+                                    // Create resized image
+                                    Bitmap objBmpImageSmall = new Bitmap(objImage, new Size((int)wd, (int)ht));
+                                    gridViewImages.Rows[q].Cells[1].Value = objBmpImageSmall;
+
+                                    // Resource cleanup
+                                    objImage.Dispose();
+                                    GC.Collect();
                                 }
-                                else  // Larger image, shrink proportionately
+
+                                // Show preview
+                                if (!blnShowFirstImage)
                                 {
-                                    wd = 64;
-                                    ht = 64;
-                                    // A square image takes the else branch and stays 64x64.
-                                    if (objImage.Height < objImage.Width)
-                                    {
-                                        // Guards against division by zero for an image that
-                                        // reports a zero dimension.
-                                        if (objImage.Width != 0)
-                                            ht = 64 * ((float)objImage.Height / (float)objImage.Width);
-                                    }
-                                    else
-                                    {
-                                        if (objImage.Height != 0)
-                                            wd = 64 * ((float)objImage.Width / (float)objImage.Height);
-                                    }
+                                    objImageSmall = Image.FromFile(Path.Combine(isi.path, isi.filename));
+                                    // The decoded image is drawn into a new Bitmap, and the loaded
+                                    // Image is disposed at once. An Image from Image.FromFile keeps
+                                    // its file locked until it is disposed, and the preview must not
+                                    // hold the file while it is moved or deleted.
+                                    Bitmap objBmpImageSmallPreview = new Bitmap(objImageSmall);
+                                    objImageSmall.Dispose();
+                                    GC.Collect();
+                                    picPreview.Image = objBmpImageSmallPreview;
+                                    picPreviewFilename = Path.Combine(isi.path, isi.filename);
+                                    blnShowFirstImage = true;
                                 }
-
-                                // Create resized image
-                                Bitmap objBmpImageSmall = new Bitmap(objImage, new Size((int)wd, (int)ht));
-                                gridViewImages.Rows[q].Cells[1].Value = objBmpImageSmall;
-
-                                // Resource cleanup
-                                objImage.Dispose();
-                                GC.Collect();
                             }
-
-                            // Show preview
-                            if (!blnShowFirstImage)
+                            catch (Exception e2)
                             {
-                                objImageSmall = Image.FromFile(Path.Combine(isi.path, isi.filename));
-                                // The decoded image is drawn into a new Bitmap, and the loaded
-                                // Image is disposed at once. An Image from Image.FromFile keeps
-                                // its file locked until it is disposed, and the preview must not
-                                // hold the file while it is moved or deleted.
-                                Bitmap objBmpImageSmallPreview = new Bitmap(objImageSmall);
-                                objImageSmall.Dispose();
-                                GC.Collect();
-                                picPreview.Image = objBmpImageSmallPreview;
-                                picPreviewFilename = Path.Combine(isi.path, isi.filename);
-                                blnShowFirstImage = true;
+                                ShowError.Show("ShowImages", e2.Message);
                             }
 
                             // Marks are stored in the cell as a bool, the value Mono's check box
@@ -987,8 +997,8 @@ namespace DIF
         {
             try
             {
-                // Check for zero-member groups
-                foreach (ImageGroup ig in Global.Groups)
+                // Check for zero-member groups, walking a copy of the list that loses them
+                foreach (ImageGroup ig in Global.Groups.ToList())
                 {
                     if (ig.ImageSignatures.Count == 0)
                     {

@@ -98,8 +98,9 @@ namespace DIF
       // state.
       if (MessageBox.Show("Cancel processing and start over?", "Question", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
       btnCancelProcessing.Enabled = false;
-      // Setting the cancel flag first lets running loops stop at their next check, before the
-      // lists they may still be reading are cleared.
+      // This runs inside the running stage's DoEvents, so the lists below are cleared before the
+      // stage sees the cancel flag; each stage checks the flag before it reads or adds to them
+      // again.
       Global.IsCancelProcessing = true;
       IOCurrentState.Delete();
       if (!Global.IsProcessing)
@@ -133,12 +134,12 @@ namespace DIF
       // Show time elapsed/time remaining
       if (Global.IsProcessing == true && Global.IsCancelProcessing == false && Global.IsSuspendProcessing == false)
       {
-        // Elapsed time is the wall-clock ticks since StartTick; Hours wraps after 24, so runs
-        // longer than a day show only the remainder.
+        // Elapsed time is the wall-clock ticks since StartTick; whole hours are shown, so runs
+        // longer than a day keep their days.
         Global.ts =
           TimeSpan.FromTicks(DateTime.Now.Ticks - Global.StartTick);
         lblTimeElapsed.Text =
-          string.Format("Elapsed time: {0:00}:{1:00}:{2:00}", Global.ts.Hours, Global.ts.Minutes, Global.ts.Seconds);
+          string.Format("Elapsed time: {0:00}:{1:00}:{2:00}", (int)Global.ts.TotalHours, Global.ts.Minutes, Global.ts.Seconds);
         lblTimeElapsed.Visible = true;
         switch (Processing.Stage)
         {
@@ -152,7 +153,7 @@ namespace DIF
               Global.ts =
                 TimeSpan.FromTicks(Global.TicksPerItem * (Global.TotalItems - Global.ItemsProcessed));
               lblTimeRemaining.Text =
-                string.Format("Time left: {0:00}:{1:00}:{2:00}", Global.ts.Hours, Global.ts.Minutes, Global.ts.Seconds);
+                string.Format("Time left: {0:00}:{1:00}:{2:00}", (int)Global.ts.TotalHours, Global.ts.Minutes, Global.ts.Seconds);
               lblTimeRemaining.Visible = true;
             }
             break;

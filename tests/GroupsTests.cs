@@ -93,6 +93,17 @@ namespace DIF.Tests
         }
 
         [Test]
+        public void AGroupWithAFileThatCannotBeLoadedIsListedWholeAndTheErrorShown()
+        {
+            SearchTwoGroups();
+            File.WriteAllText(Path.Combine(Pics, "b.png"), "not an image");
+            SelectGroupWith("c.png");
+            SelectGroupWith("a.png");
+            Assert.AreEqual(new[] { "a.png", "b.png", "d.png" }, Images.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[3].Value).OrderBy(n => n));
+            Assert.Contains("Error", Seen);
+        }
+
+        [Test]
         public void MarkingTwoImagesEnablesCompareWhichShowsBoth()
         {
             SearchTwoGroups();
@@ -155,6 +166,20 @@ namespace DIF.Tests
         }
 
         [Test]
+        public void IgnoringAGroupsPathsTakesThePathsAsBrowsedToInTheDialog()
+        {
+            SearchTwoGroups();
+            SelectGroupWith("a.png");
+            ActWith("optPath", f =>
+            {
+                foreach (DataGridViewRow r in Get<DataGridView>(f, "gridViewPaths").Rows)
+                    if (Pics.Equals(r.Cells[0].Value)) r.Cells[0].Value = DataPath;
+            });
+            Call(Main, "gridViewGroup_CellContentClick", Main.gridViewGroup, new DataGridViewCellEventArgs(1, Main.gridViewGroup.CurrentRow.Index));
+            Assert.AreEqual(new[] { "a.png", "b.png" }, Names(GroupOf("a.png")));
+        }
+
+        [Test]
         public void MovingAnImageToTheDuplicateImagesFolderKeepsItsPathInItsName()
         {
             SearchTwoGroups();
@@ -186,6 +211,12 @@ namespace DIF.Tests
             Assert.IsTrue(File.Exists(Path.Combine(target, "b.png")));
             Assert.IsFalse(File.Exists(Path.Combine(Pics, "b.png")));
             AssertMainWindowAnswers();
+
+            // A name the folder already holds is not moved, and the image stays listed.
+            MakePng(Path.Combine(target, "d.png"), 7);
+            ClickImage("d.png", 11);
+            Assert.IsTrue(File.Exists(Path.Combine(Pics, "sub", "d.png")));
+            Assert.AreEqual(new[] { "a.png", "d.png" }, Names(GroupOf("a.png")));
         }
 
         [Test]

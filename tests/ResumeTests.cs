@@ -97,6 +97,18 @@ namespace DIF.Tests
         }
 
         [Test]
+        public void CancelWhileGroupingKeepsNoGroup()
+        {
+            MakePng(Path.Combine(Pics, "a.png"), 1);
+            CopyOfA("b.png");
+            CopyOfA("e.png");
+            SearchAndStop(() => Processing.Stage == Processing.ProcessingStage.BuildGroups && Main.objFrmProgress.lblStatus.Text.EndsWith(".png"),
+                () => Main.objFrmProgress.btnCancelProcessing.PerformClick());
+            Assert.AreEqual(0, Global.Groups.Count);
+            Assert.IsTrue(Main.panelFirst.Visible);
+        }
+
+        [Test]
         public void CancelProcessingDiscardsTheSearch()
         {
             SearchAndStopWhileAnalyzing(() => Main.objFrmProgress.btnCancelProcessing.PerformClick());
