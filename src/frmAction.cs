@@ -260,7 +260,9 @@ namespace DIF
                     }
                     else if (lstPaths.Count > 1)
                     {
-                        lstPaths = gridViewPaths.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value.ToString()).ToList();
+                        lstPaths = gridViewPaths.Rows.Cast<DataGridViewRow>()
+                            .Where(r => r.Cells[0].Value != null)
+                            .Select(r => r.Cells[0].Value.ToString()).ToList();
                     }
 
                     foreach (string strPath in lstPaths)
@@ -507,7 +509,9 @@ namespace DIF
                     }
                     else if (lstPaths.Count > 1)
                     {
-                        lstPaths = gridViewPaths.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value.ToString()).ToList();
+                        lstPaths = gridViewPaths.Rows.Cast<DataGridViewRow>()
+                            .Where(r => r.Cells[0].Value != null)
+                            .Select(r => r.Cells[0].Value.ToString()).ToList();
                     }
 
                     foreach (string pathTemp in lstPaths)
