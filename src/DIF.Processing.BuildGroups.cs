@@ -241,7 +241,7 @@ namespace DIF
                 // The comparison is strict. For example, 9 of 10 characters gives 90, which passes
                 // at 89 but fails at 90. An empty signature gives 0/0, which is NaN, and NaN
                 // compares as no match.
-                return ((double)numMatched / (double)numCharacters) * 100 > pctMatch;
+                return ((double)numMatched / numCharacters) * 100 > pctMatch;
             }
         }
     }

@@ -15,12 +15,12 @@ namespace DIF
         /// </summary>
         public string ToOutputString()
         {
-            return id.ToString() + ";" + name.ToString() + ";";
+            return id.ToString() + ";" + name + ";";
         }
 
         public void FromInputString(string s)
         {
-            string[] parts = s.Split(Convert.ToChar(";"));
+            string[] parts = s.Split(';');
             id = int.Parse(parts[0]);
             name = parts[1];
         }

@@ -37,7 +37,7 @@ namespace DIF
             {
                 return id.ToString() + "&" +
                     groupid.ToString() + "&" +
-                    signature.ToString() + "&" +
+                    signature + "&" +
                     (marked ? "Y" : "N") + "&" +
                     filename.Replace("&", "<amp>") + "&" +
                     path.Replace("&", "<amp>") + "&" +
@@ -63,11 +63,11 @@ namespace DIF
             {
                 // Field order must match ToOutputString; the empty part after the trailing '&' is
                 // ignored.
-                string[] parts = s.Split(Convert.ToChar("&"));
+                string[] parts = s.Split('&');
                 id = int.Parse(parts[0]);
                 groupid = int.Parse(parts[1]);
                 signature = parts[2];
-                marked = (parts[3] == "Y" ? true : false);
+                marked = (parts[3] == "Y");
                 filename = parts[4].Replace("<amp>", "&");
                 path = parts[5].Replace("<amp>", "&");
                 rgb = int.Parse(parts[6]);

@@ -771,7 +771,7 @@ namespace DIF
             {
                 // The remaining-time estimate is TicksPerItem multiplied by the items still to do.
                 // For example, 2,000,000 ticks (0.2 s) per item with 50 left gives 00:00:10.
-                ts = TimeSpan.FromTicks((long)(TicksPerItem * (TotalItems - ItemsProcessed)));
+                ts = TimeSpan.FromTicks(TicksPerItem * (TotalItems - ItemsProcessed));
                 lblTimeRemaining.Text = string.Format("Time left: {0:00}:{1:00}:{2:00}",
                     ts.Hours, ts.Minutes, ts.Seconds);
                 lblTimeRemaining.Visible = true;

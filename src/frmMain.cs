@@ -722,12 +722,12 @@ namespace DIF
                                             // Guards against division by zero for an image that
                                             // reports a zero dimension.
                                             if (objImage.Width != 0)
-                                                ht = 64 * ((float)objImage.Height / (float)objImage.Width);
+                                                ht = 64 * ((float)objImage.Height / objImage.Width);
                                         }
                                         else
                                         {
                                             if (objImage.Height != 0)
-                                                wd = 64 * ((float)objImage.Width / (float)objImage.Height);
+                                                wd = 64 * ((float)objImage.Width / objImage.Height);
                                         }
                                     }
 
@@ -1548,7 +1548,7 @@ namespace DIF
             Global.ImageGroupingFileSizeMustMatch = chkFileSizeMustMatch.Checked;
             // cboPercentage is a drop-down list from 0 to 100 in steps of 5, so any chosen entry
             // parses. An empty selection makes int.Parse throw.
-            Global.ImageGroupingPercentage = int.Parse(cboPercentage.Text.ToString());
+            Global.ImageGroupingPercentage = int.Parse(cboPercentage.Text);
 
             // Save options
             IOOptions.Save();
