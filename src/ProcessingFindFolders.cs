@@ -19,9 +19,8 @@ namespace DIF
       // Iterate of folder(s) (and subfolders) to find image files in
       // Copy root folders to lstFindFolders, avoiding adding duplicate names
       // This is a list of folders for which processing has not been completed
-      foreach (string folder in Global.ProcessFolders)
+      foreach (string strFolder in Global.ProcessFolders)
       {
-        string strFolder = folder;
         if (Processing.SpecialFolderToSkip(strFolder)) continue;
         // Folder names are trimmed and lower-cased before comparing, so "C:\Pics " and "c:\pics"
         // count as one entry.
@@ -34,9 +33,8 @@ namespace DIF
 
       // Move all root and all folders and child folders to find as per option
       Global.lstFoundFoldersToSearch.Clear();
-      foreach (string folder in Global.lstFindFolders)
+      foreach (string strFolder in Global.lstFindFolders)
       {
-        string strFolder = folder;
         try
         {
           // Blank, skipped and missing folders are dropped here so GetDirectories is only called

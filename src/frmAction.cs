@@ -206,7 +206,6 @@ namespace DIF
         private int CountImagesAffected()
         {
             int intCount = 0;
-            ImageGroup ig;
 
             if (optThis.Checked)
             {
@@ -216,9 +215,8 @@ namespace DIF
                 }
                 else
                 {
-                    foreach (ImageGroup igtemp in Global.Groups)
+                    foreach (ImageGroup ig in Global.Groups)
                     {
-                        ig = igtemp;
                         if (blnCancelled) { break; }
 
                         if (ig.id == SelectedGroupId)
@@ -234,9 +232,8 @@ namespace DIF
                 if (optSelectedImages.Checked)
                 {
                     intCount = 0;
-                    foreach (ImageGroup igtemp in Global.Groups)
+                    foreach (ImageGroup ig in Global.Groups)
                     {
-                        ig = igtemp;
                         if (ig.id == SelectedGroupId)
                         {
                             foreach (ImageSignature isig in ig.ImageSignatures)
@@ -275,9 +272,8 @@ namespace DIF
                             if (!strShortPath.EndsWith("\\"))
                                 strShortPath = strShortPath + "\\";
 
-                            foreach (ImageGroup igtemp in Global.Groups)
+                            foreach (ImageGroup ig in Global.Groups)
                             {
-                                ig = igtemp;
                                 if (blnCancelled) { break; }
 
                                 // The path test below is the same case-insensitive folder-prefix
@@ -422,8 +418,6 @@ namespace DIF
                 this.Top = (Screen.PrimaryScreen.WorkingArea.Height / 2) - (this.Height / 2);
                 this.Left = (Screen.PrimaryScreen.WorkingArea.Width / 2) - (this.Width / 2);
 
-                string pathtemp, strPath;
-                ImageGroup ig;
                 string strShortPath, strCompare;
 
                 // Permanent exclusions are stored and saved before any image is processed, so they
@@ -432,14 +426,13 @@ namespace DIF
                 // duplicates.
                 if ((ActionMode == ActionType.Ignore) && optPath.Checked && chkIgnorePermanently.Checked)
                 {
-                    foreach (string pathTemp in lstPaths)
+                    foreach (string strPath in lstPaths)
                     {
-                        pathtemp = pathTemp;
-                        if (pathtemp.Trim() != string.Empty)
+                        if (strPath.Trim() != string.Empty)
                         {
-                            if (!Ignore.lstIgnoreFolders.Contains(pathtemp.Trim().ToLower(), StringComparer.OrdinalIgnoreCase))
+                            if (!Ignore.lstIgnoreFolders.Contains(strPath.Trim().ToLower(), StringComparer.OrdinalIgnoreCase))
                             {
-                                Ignore.lstIgnoreFolders.Add(pathtemp.Trim().ToLower());
+                                Ignore.lstIgnoreFolders.Add(strPath.Trim().ToLower());
                             }
                         }
                     }
@@ -454,9 +447,8 @@ namespace DIF
                     }
                     else
                     {
-                        foreach (ImageGroup igtemp in Global.Groups)
+                        foreach (ImageGroup ig in Global.Groups)
                         {
-                            ig = igtemp;
                             if (blnCancelled) { break; }
 
                             if (ig.id == SelectedGroupId)
@@ -476,9 +468,8 @@ namespace DIF
                 }
                 if (optSelectedImages.Checked)
                 {
-                    foreach (ImageGroup igtemp in Global.Groups)
+                    foreach (ImageGroup ig in Global.Groups)
                     {
-                        ig = igtemp;
                         if (blnCancelled) { break; }
 
                         if (ig.id == SelectedGroupId)
@@ -514,10 +505,8 @@ namespace DIF
                             .Select(r => r.Cells[0].Value.ToString()).ToList();
                     }
 
-                    foreach (string pathTemp in lstPaths)
+                    foreach (string strPath in lstPaths)
                     {
-                        strPath = pathTemp;
-
                         if (blnCancelled) { break; }
 
                         if (strPath.Trim() != string.Empty)
@@ -529,10 +518,8 @@ namespace DIF
                             if (!strShortPath.EndsWith("\\"))
                                 strShortPath = strShortPath + "\\";
 
-                            foreach (ImageGroup igtemp in Global.Groups)
+                            foreach (ImageGroup ig in Global.Groups)
                             {
-                                ig = igtemp;
-
                                 if (blnCancelled) { break; }
                                 // Reverse order for the same reason as above: removals while
                                 // scanning this group must not skip entries.

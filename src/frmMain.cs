@@ -27,10 +27,8 @@ namespace DIF
         public void DetermineWindowsDisplaySetting()
         {
             float x;
-            float y;
             Graphics g = this.CreateGraphics();
             x = g.DpiX;
-            y = g.DpiY;
             g.Dispose();
             Global.FontScaling = 1.0F;   // 100% (96 dpi)
             // Only exactly 120 and 144 dpi are mapped. Any other setting keeps a scale of 1.0.
