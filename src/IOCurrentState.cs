@@ -92,10 +92,10 @@ namespace DIF
                     // With no state file there is nothing to resume, and the globals are left as
                     // they are.
                     if (!File.Exists(filename)) return;
-                    // startMode records which section the following lines belong to. 0 means no
+                    // section numbers the part the following lines belong to. 0 means no
                     // header seen yet, and such lines are ignored. The numbers only need to agree
                     // between the header checks and the branches below.
-                    int startMode = 0;
+                    int section = 0;
                     // The lists are cleared first so the saved state replaces what is in memory
                     // rather than adding to it.
                     Global.lstFoundFoldersToSearch.Clear();
@@ -114,47 +114,47 @@ namespace DIF
                         line = line.Trim();
                         if (line == "#processingstage#")
                         {
-                            startMode = 4;
+                            section = 4;
                         }
                         else if (line == "#foundfolderstosearch#")
                         {
-                            startMode = 1;
+                            section = 1;
                         }
                         else if (line == "#foundfolderssearched#")
                         {
-                            startMode = 2;
+                            section = 2;
                         }
                         else if (line == "#foundfiles#")
                         {
-                            startMode = 3;
+                            section = 3;
                         }
                         else if (line == "#imagesignaturesidmaximum#")
                         {
-                            startMode = 7;
+                            section = 7;
                         }
                         else if (line == "#imagesignatures#")
                         {
-                            startMode = 8;
+                            section = 8;
                         }
                         else if (line == "#totaldatarows#")
                         {
-                            startMode = 9;
+                            section = 9;
                         }
                         else
                         {
-                            if (startMode == 1)
+                            if (section == 1)
                             {
                                 if (line.Trim() != string.Empty) Global.lstFoundFoldersToSearch.Add(line);
                             }
-                            if (startMode == 2)
+                            if (section == 2)
                             {
                                 if (line.Trim() != string.Empty) Global.lstFoundFoldersSearched.Add(line);
                             }
-                            if (startMode == 3)
+                            if (section == 3)
                             {
                                 if (line.Trim() != string.Empty) Global.lstFoundFiles.Add(line);
                             }
-                            if (startMode == 4)
+                            if (section == 4)
                             {
                                 if (line.Trim() != string.Empty)
                                 {
@@ -186,13 +186,13 @@ namespace DIF
                                     }
                                 }
                             }
-                            if (startMode == 7)
+                            if (section == 7)
                             {
                                 // A non-numeric value throws and ends the whole read in the catch
                                 // below, leaving the lists only partly filled.
                                 if (line.Trim() != string.Empty) Global.ImageSignaturesIdMaximum = int.Parse(line);
                             }
-                            if (startMode == 8)
+                            if (section == 8)
                             {
                                 if (line.Trim() != string.Empty)
                                 {
@@ -204,7 +204,7 @@ namespace DIF
                                     Global.ImageSignatures.Add(imageSignature);
                                 }
                             }
-                            if (startMode == 9)
+                            if (section == 9)
                             {
                                 if (line.Trim() != string.Empty) totalDataRows = int.Parse(line);
                             }

@@ -169,7 +169,7 @@ namespace DIF
         }
         #endregion
 
-        #region ShowDialog
+        #region frmMain_Shown
         private void frmMain_Shown(object sender, EventArgs e)
         {
             // The nag dialog is modal and shows before any resume starts.
@@ -663,8 +663,8 @@ namespace DIF
                     return;
 
                 // Locals
-                int q;
-                Image objImageSmall = null;
+                int row;
+                Image objImagePreview = null;
                 int cntMarked = 0;
                 bool blnShowFirstImage = false;
 
@@ -672,18 +672,18 @@ namespace DIF
                 ClearRightPane();
 
                 // Comparison value from Grid
-                int q9 = int.Parse(gridViewGroup.SelectedRows[0].Cells[2].Value.ToString());
+                int groupId = int.Parse(gridViewGroup.SelectedRows[0].Cells[2].Value.ToString());
 
                 // Search for group
                 foreach (ImageGroup ig in Global.Groups)
                 {
-                    if (ig.id == q9)
+                    if (ig.id == groupId)
                     {
                         foreach (ImageSignature isi in ig.ImageSignatures)
                         {
                             // Add empty row
                             gridViewImages.Rows.Add(1);
-                            q = gridViewImages.Rows.Count - 1;
+                            row = gridViewImages.Rows.Count - 1;
 
                             // Count marked images
                             if (isi.marked)
@@ -731,7 +731,7 @@ namespace DIF
 
                                     // Create resized image
                                     Bitmap objBmpImageSmall = new Bitmap(objImage, new Size((int)wd, (int)ht));
-                                    gridViewImages.Rows[q].Cells[1].Value = objBmpImageSmall;
+                                    gridViewImages.Rows[row].Cells[1].Value = objBmpImageSmall;
 
                                     // Resource cleanup
                                     objImage.Dispose();
@@ -741,15 +741,15 @@ namespace DIF
                                 // Show preview
                                 if (!blnShowFirstImage)
                                 {
-                                    objImageSmall = Image.FromFile(Path.Combine(isi.path, isi.filename));
+                                    objImagePreview = Image.FromFile(Path.Combine(isi.path, isi.filename));
                                     // The decoded image is drawn into a new Bitmap, and the loaded
                                     // Image is disposed at once. An Image from Image.FromFile keeps
                                     // its file locked until it is disposed, and the preview must not
                                     // hold the file while it is moved or deleted.
-                                    Bitmap objBmpImageSmallPreview = new Bitmap(objImageSmall);
-                                    objImageSmall.Dispose();
+                                    Bitmap objBmpImagePreview = new Bitmap(objImagePreview);
+                                    objImagePreview.Dispose();
                                     GC.Collect();
-                                    picPreview.Image = objBmpImageSmallPreview;
+                                    picPreview.Image = objBmpImagePreview;
                                     picPreviewFilename = Path.Combine(isi.path, isi.filename);
                                     blnShowFirstImage = true;
                                 }
@@ -762,20 +762,20 @@ namespace DIF
                             // Marks are stored in the cell as a bool, the value Mono's check box
                             // cell draws a tick for and writes itself. Every reader compares
                             // ToString() to "true" in any case; a null cell counts as unmarked.
-                            gridViewImages.Rows[q].Cells[0].Value = isi.marked;
-                            gridViewImages.Rows[q].Cells[2].Value = isi.path;
-                            gridViewImages.Rows[q].Cells[3].Value = isi.filename;
-                            gridViewImages.Rows[q].Cells[4].Value = isi.size;
-                            gridViewImages.Rows[q].Cells[5].Value = isi.height;  
-                            gridViewImages.Rows[q].Cells[6].Value = isi.width; 
-                            gridViewImages.Rows[q].Cells[7].Value = isi.createdate.ToString("M/dd/yyyy h:mm tt");  
-                            gridViewImages.Rows[q].Cells[8].Value = isi.modifydate.ToString("M/dd/yyyy h:mm tt");  
-                            gridViewImages.Rows[q].Cells[9].ToolTipText = "Open";
-                            gridViewImages.Rows[q].Cells[10].ToolTipText = "Ignore";
-                            gridViewImages.Rows[q].Cells[11].ToolTipText = "Move";
-                            gridViewImages.Rows[q].Cells[13].ToolTipText = "Delete";
-                            gridViewImages.Rows[q].Cells[14].Value = isi.id;
-                            gridViewImages.Rows[q].Cells[15].Value = isi.groupid;
+                            gridViewImages.Rows[row].Cells[0].Value = isi.marked;
+                            gridViewImages.Rows[row].Cells[2].Value = isi.path;
+                            gridViewImages.Rows[row].Cells[3].Value = isi.filename;
+                            gridViewImages.Rows[row].Cells[4].Value = isi.size;
+                            gridViewImages.Rows[row].Cells[5].Value = isi.height;  
+                            gridViewImages.Rows[row].Cells[6].Value = isi.width; 
+                            gridViewImages.Rows[row].Cells[7].Value = isi.createdate.ToString("M/dd/yyyy h:mm tt");  
+                            gridViewImages.Rows[row].Cells[8].Value = isi.modifydate.ToString("M/dd/yyyy h:mm tt");  
+                            gridViewImages.Rows[row].Cells[9].ToolTipText = "Open";
+                            gridViewImages.Rows[row].Cells[10].ToolTipText = "Ignore";
+                            gridViewImages.Rows[row].Cells[11].ToolTipText = "Move";
+                            gridViewImages.Rows[row].Cells[13].ToolTipText = "Delete";
+                            gridViewImages.Rows[row].Cells[14].Value = isi.id;
+                            gridViewImages.Rows[row].Cells[15].Value = isi.groupid;
                         }
                         // "Select all" is ticked only when the group has images and every one is
                         // marked. An empty group leaves it unticked.
@@ -1021,12 +1021,12 @@ namespace DIF
                 if (gridViewImages.Rows.Count == 0)
                     return;
 
-                int r1 = int.Parse(gridViewImages.Rows[0].Cells[15].Value.ToString());
+                int groupId = int.Parse(gridViewImages.Rows[0].Cells[15].Value.ToString());
 
                 // Loop and change each signature
                 foreach (ImageGroup ig in Global.Groups)
                 {
-                    if (ig.id == r1)
+                    if (ig.id == groupId)
                     {
                         foreach (ImageSignature isi in ig.ImageSignatures)
                         {
@@ -1157,13 +1157,13 @@ namespace DIF
                 String info1 = string.Empty;
                 String info2 = string.Empty;
                 int r = 0;
-                String p;
-                String f;
-                String info;
-                String d;
-                String h;
-                String w;
-                String linfo1;
+                String path;
+                String filename;
+                String size;
+                String created;
+                String height;
+                String width;
+                String modified;
 
                 // Get the two images, all othr info
                 for (r = 0; r < gridViewImages.Rows.Count; r++)
@@ -1172,26 +1172,26 @@ namespace DIF
                     {
                         if (gridViewImages.Rows[r].Cells[0].Value.ToString().ToLower() == "true")
                         {
-                            p = gridViewImages.Rows[r].Cells[2].Value.ToString();
-                            f = gridViewImages.Rows[r].Cells[3].Value.ToString();
-                            info = gridViewImages.Rows[r].Cells[4].Value.ToString();
-                            h = gridViewImages.Rows[r].Cells[5].Value.ToString();
-                            w = gridViewImages.Rows[r].Cells[6].Value.ToString();
-                            d = gridViewImages.Rows[r].Cells[7].Value.ToString();
-                            linfo1 = gridViewImages.Rows[r].Cells[8].Value.ToString();
+                            path = gridViewImages.Rows[r].Cells[2].Value.ToString();
+                            filename = gridViewImages.Rows[r].Cells[3].Value.ToString();
+                            size = gridViewImages.Rows[r].Cells[4].Value.ToString();
+                            height = gridViewImages.Rows[r].Cells[5].Value.ToString();
+                            width = gridViewImages.Rows[r].Cells[6].Value.ToString();
+                            created = gridViewImages.Rows[r].Cells[7].Value.ToString();
+                            modified = gridViewImages.Rows[r].Cells[8].Value.ToString();
                             // The first two rows marked "true", in grid order, become the two
                             // files to compare. The loop stops at the second one.
                             if (filename1 == String.Empty)
                             {
-                                filename1 = Path.Combine(p, f);
-                                info1="size:"+info+" h: "+h+" w:"+w+" created:"+d+" modified:"+linfo1;
+                                filename1 = Path.Combine(path, filename);
+                                info1="size:"+size+" h: "+height+" w:"+width+" created:"+created+" modified:"+modified;
                             }
                             else
                             {
                                 if (filename2 == String.Empty)
                                 {
-                                    filename2 = Path.Combine(p, f);
-                                    info2 = "size:" + info + " h:" + h + " w:" + w + " created:" + d + " modified:" + linfo1;
+                                    filename2 = Path.Combine(path, filename);
+                                    info2 = "size:" + size + " h:" + height + " w:" + width + " created:" + created + " modified:" + modified;
                                     break;
                                 }
                             }
